@@ -52,6 +52,7 @@ namespace LuZhengAdmin.Tests
             };
             timer.Start();
             Click(new BaseUserControl(), "套打", "打印", "导出");
+            timer.Stop();
             Assert.Equal(new[] { "当前文书不支持套打，请点击“打印”按钮进行直接打印输出！", "当前文书不支持直接打印，请点击“套打”按钮进行套打输出！", "当前文书不支持导出！" }, boxes);
         }
     }

@@ -35,12 +35,14 @@ namespace LuZhengAdmin
             // Upload failures come back as the exception message rather than being thrown.
             try
             {
-                WebClient WC = new WebClient();
-                // The target page gets type, ID and extension as query values; the extension is
-                // not checked here.
-                WC.UploadFile(
-                SysConfigInfo._BnsSysConfig.Url.Replace("/StdService.asmx", "/AcceptPhotos.aspx?TYPE=" + enum附件类型.ToString() + "&ID=" + iObjectID + "&EXTENSION=" + strFileExtension),
-                "POST", strLocalFileName);
+                using (WebClient WC = new WebClient())
+                {
+                    // The target page gets type, ID and extension as query values; the extension is
+                    // not checked here.
+                    WC.UploadFile(
+                    SysConfigInfo._BnsSysConfig.Url.Replace("/StdService.asmx", "/AcceptPhotos.aspx?TYPE=" + enum附件类型.ToString() + "&ID=" + iObjectID + "&EXTENSION=" + strFileExtension),
+                    "POST", strLocalFileName);
+                }
                 return "OK";
             }
             catch (Exception ex)
